@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Heyzap;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on a new device with the network up, builds the example's scenes and reads what
+/// the game logs.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected GameTest()
+	{
+		Engine.Reset();
+		AdsManager.isStarted = false;
+		HeyzapAds.openAd = null;
+		Console.SetOut(log);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+
+	protected int Logged(string text)
+	{
+		return log.ToString().Split(text).Length - 1;
+	}
+
+	/// <summary>
+	/// From the title into a run that drives straight for the given seconds.
+	/// </summary>
+	protected static void Drive(float seconds)
+	{
+		Scenes.Title();
+		Scenes.Run(2);
+		Scenes.Game();
+		Scenes.Run(seconds);
+	}
+
+	/// <summary>
+	/// Steers right off the road and runs on until the game-over window shows.
+	/// </summary>
+	protected static void Crash()
+	{
+		Input.SetAxis("Horizontal", 1);
+		for (int i = 0; i < 200 && !UIManager.instance.panelGameOver.activeSelf; i++)
+		{
+			Engine.Frame();
+		}
+		Input.SetAxis("Horizontal", 0);
+	}
+
+	protected static float[] ActiveRoads()
+	{
+		return UnityEngine.Object.FindObjectsOfType<BoxCollider>().Select(road => road.transform.position.z).OrderBy(z => z).ToArray();
+	}
+}
