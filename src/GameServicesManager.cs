@@ -17,12 +17,12 @@ public static class GameServicesManager
 
 	public static void ReportHighScore(float score)
 	{
-		ReportScore((long)score, leaderboardHighScore);
+		ReportScore(Mathf.RoundToInt(score), leaderboardHighScore);
 	}
 
 	public static void ReportMaxDistance(float distance)
 	{
-		ReportScore((long)distance, leaderboardMaxDistance);
+		ReportScore(Mathf.RoundToInt(distance), leaderboardMaxDistance);
 	}
 
 	public static void ReportMaxOvertakes(int overtakes)
