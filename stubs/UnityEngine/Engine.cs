@@ -259,7 +259,6 @@ namespace UnityEngine
 		{
 			doomed.AddRange(objects);
 			Flush();
-			routines.Clear();
 			frame = 0;
 			PlayerPrefs.DeleteAll();
 			Input.axes.Clear();
