@@ -56,6 +56,7 @@ public static class Scenes
 			sound.clipEngineSlow = new AudioClip("engineSlow");
 			sound.clipEngineMedium = new AudioClip("engineMedium");
 			sound.clipEngingeFast = new AudioClip("engineFast");
+			sound.clipTurbo = new AudioClip("turbo");
 			sound.lowSoundPitch = 0.8f;
 			sound.highSoundPitch = 1.2f;
 			car.AddComponent<CarControl>();

@@ -75,7 +75,7 @@ public class AdsInit : MonoBehaviour
 		// shown.
 		while(!adShowed)
 		{	
-			timer -= Time.deltaTime;
+			timer -= 0.1f;
 			if (AdsManager.IsInterstitialAdAvailable())
 			{
 				AdsManager.ShowInterstitialAd();

@@ -50,6 +50,7 @@ public static class AdsManager
 				// like hiding does.
 				adListener = (string adState, string adTag) => { AdListener(adState, adTag);};
 				HZInterstitialAd.SetDisplayListener(adListener);
+				HZIncentivizedAd.SetDisplayListener(adListener);
 				
 				Fetch();			
 			}

@@ -17,8 +17,8 @@ public class FollowTarget : MonoBehaviour
 	{
 		if(!isRagDoll)
 		{
-			// Normal mode follows only Z and keeps the camera's own X and Y fixed.
-			transform.position = new Vector3(transform.position.x, transform.position.y, target.position.z) + offset;
+			// Normal mode follows only Z, at the offset's z, and keeps the camera's own X and Y fixed.
+			transform.position = new Vector3(transform.position.x, transform.position.y, target.position.z + offset.z);
 		}else{
 						   
 			transform.position = new Vector3(target.position.x, target.position.y, target.position.z) + offset;

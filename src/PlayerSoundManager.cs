@@ -18,7 +18,7 @@ public class PlayerSoundManager : MonoBehaviour
 	public AudioClip clipEngineMedium;
 	public AudioClip clipEngingeFast;
 	
-	AudioClip clipTurbo;
+	public AudioClip clipTurbo;
 
 	public float lowSoundPitch = 1f; 
 	public float normalSoundPitch = 1f; 
@@ -32,9 +32,6 @@ public class PlayerSoundManager : MonoBehaviour
 		audioSource = gameObject.GetComponent<AudioSource>();
 		
 		audioSource.clip = clipEngineMedium;
-		// clipTurbo is taken from the source's clip just after it is set, so it is whatever
-		// clipEngineMedium holds.
-		clipTurbo = audioSource.clip;
 	}
 	
 	

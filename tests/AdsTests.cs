@@ -22,6 +22,15 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
+	public void FirstAdNotReadyWithinTwoSecondsIsNotShown()
+	{
+		HeyzapAds.loadSeconds = 2.5f;
+		Scenes.Title();
+		Scenes.Run(3);
+		Assert.Null(HeyzapAds.openAd);
+	}
+
+	[Fact]
 	public void WithoutNetworkNoAdStartsOrShows()
 	{
 		Application.internetReachability = NetworkReachability.NotReachable;

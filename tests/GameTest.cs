@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
 		Engine.Reset();
 		AdsManager.isStarted = false;
 		HeyzapAds.openAd = null;
+		HeyzapAds.loadSeconds = 0.5f;
 		Console.SetOut(log);
 	}
 

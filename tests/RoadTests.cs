@@ -52,14 +52,16 @@ public class RoadTests : GameTest
 	public void GameCameraFollowsTheCarsZOnlyOrAllAxesAsRagDoll()
 	{
 		Drive(1);
+		FollowTarget follow = Camera.main.GetComponent<FollowTarget>();
+		follow.offset = new Vector3(1, 2, -8);
 		Input.SetAxis("Horizontal", 0.5f);
 		Scenes.Run(1);
 		Transform car = CarControl.instance.transform;
 		Transform camera = Camera.main.transform;
 		Assert.Equal(new Vector3(0, 3, car.position.z - 8), camera.position);
 
-		Camera.main.GetComponent<FollowTarget>().isRagDoll = true;
+		follow.isRagDoll = true;
 		Engine.Frame();
-		Assert.Equal(car.position + new Vector3(0, 0, -8), camera.position);
+		Assert.Equal(car.position + follow.offset, camera.position);
 	}
 }

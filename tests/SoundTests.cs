@@ -15,7 +15,7 @@ public class SoundTests : GameTest
 		Assert.Equal(("engineFast", 1.2f), (engine.clip.name, engine.pitch));
 		Assert.True(engine.isPlaying);
 		Assert.Equal(1, Logged("plays engineFast"));
-		Assert.Equal(1, Logged("one-shot engineMedium"));
+		Assert.Equal(1, Logged("one-shot turbo"));
 	}
 
 	[Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the Heyzap ad SDK, not its own code: the members that AdsManager calls, written from
 // its callers. A fetched ad is ready after a short load; a shown ad stays open until the player closes
-// it. One display listener serves both ad types.
+// it. Each ad type tells only its own display listener.
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -15,9 +15,13 @@ namespace Heyzap
 		/// </summary>
 		public static string openAd;
 
-		internal static HZInterstitialAd.AdDisplayListener listener;
+		/// <summary>
+		/// The stand-in's own: how long a fetched ad takes to load.
+		/// </summary>
+		public static float loadSeconds = 0.5f;
+
+		internal static Dictionary<string, HZInterstitialAd.AdDisplayListener> listeners = new Dictionary<string, HZInterstitialAd.AdDisplayListener>();
 		static Dictionary<string, float> readyAt = new Dictionary<string, float>();
-		const float loadSeconds = 0.5f;
 
 		public static void Start(string publisherId, int options)
 		{
@@ -33,8 +37,8 @@ namespace Heyzap
 			if (openAd != null)
 			{
 				Debug.Log("Heyzap: " + openAd + " closed");
+				Tell(openAd, "hide");
 				openAd = null;
-				listener("hide", "default");
 			}
 		}
 
@@ -54,7 +58,15 @@ namespace Heyzap
 			readyAt.Remove(type);
 			openAd = type;
 			Debug.Log("Heyzap: " + type + " shown");
-			listener("show", "default");
+			Tell(type, "show");
+		}
+
+		static void Tell(string type, string adState)
+		{
+			if (listeners.ContainsKey(type))
+			{
+				listeners[type](adState, "default");
+			}
 		}
 	}
 
@@ -64,7 +76,7 @@ namespace Heyzap
 
 		public static void SetDisplayListener(AdDisplayListener listener)
 		{
-			HeyzapAds.listener = listener;
+			HeyzapAds.listeners["interstitial"] = listener;
 		}
 
 		public static void Fetch()
@@ -85,6 +97,11 @@ namespace Heyzap
 
 	public static class HZIncentivizedAd
 	{
+		public static void SetDisplayListener(HZInterstitialAd.AdDisplayListener listener)
+		{
+			HeyzapAds.listeners["incentivized"] = listener;
+		}
+
 		public static void Fetch()
 		{
 			HeyzapAds.Fetch("incentivized");
