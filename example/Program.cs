@@ -12,12 +12,7 @@ Scenes.Run(3);
 Scenes.Game();
 Scenes.Run(seconds);
 Debug.Log("steering right");
-Input.SetAxis("Horizontal", 1);
-for (int i = 0; i < 300 && !UIManager.instance.panelGameOver.activeSelf; i++)
-{
-	Scenes.Run(0.1f);
-}
-Input.SetAxis("Horizontal", 0);
+Scenes.Crash();
 
 foreach (Text label in Scenes.labels)
 {

@@ -101,6 +101,19 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>
+	/// Steers right off the road and plays on until the game-over window shows.
+	/// </summary>
+	public static void Crash()
+	{
+		Input.SetAxis("Horizontal", 1);
+		for (int i = 0; i < 200 && !UIManager.instance.panelGameOver.activeSelf; i++)
+		{
+			Run(Time.deltaTime);
+		}
+		Input.SetAxis("Horizontal", 0);
+	}
+
 	static GameObject MainCamera()
 	{
 		GameObject camera = new GameObject("MainCamera");

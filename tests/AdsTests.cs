@@ -113,7 +113,7 @@ public class AdsTests : GameTest
 	public void GameServicesSignInOnceAndReceiveTheRunsReports()
 	{
 		Drive(20);
-		Crash();
+		Scenes.Crash();
 		Scenes.Title();
 		Scenes.Run(1);
 		Assert.Equal(1, Logged("Social: player signed in"));

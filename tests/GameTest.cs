@@ -46,19 +46,6 @@ public abstract class GameTest : IDisposable
 		Scenes.Run(seconds);
 	}
 
-	/// <summary>
-	/// Steers right off the road and runs on until the game-over window shows.
-	/// </summary>
-	protected static void Crash()
-	{
-		Input.SetAxis("Horizontal", 1);
-		for (int i = 0; i < 200 && !UIManager.instance.panelGameOver.activeSelf; i++)
-		{
-			Engine.Frame();
-		}
-		Input.SetAxis("Horizontal", 0);
-	}
-
 	protected static float[] ActiveRoads()
 	{
 		return UnityEngine.Object.FindObjectsOfType<BoxCollider>().Select(road => road.transform.position.z).OrderBy(z => z).ToArray();

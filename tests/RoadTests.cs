@@ -28,7 +28,7 @@ public class RoadTests : GameTest
 	public void LeavingTheRoadCrashes()
 	{
 		Drive(5);
-		Crash();
+		Scenes.Crash();
 		Assert.Equal(GameController.GameState.GameOver, GameController.instance.gameState);
 		Assert.False(PlayerSoundManager.instance.audioSource.isPlaying);
 		Assert.Equal(1, Logged("one-shot crash"));

@@ -70,7 +70,7 @@ public class ScoreTests : GameTest
 	public void GameOverPaysCashIntoTheSavedCashAndShowsTheWindow()
 	{
 		Drive(70);
-		Crash();
+		Scenes.Crash();
 		float distance = CarControl.instance.transform.position.z;
 		int distanceCash = int.Parse(ui.textDistanceCash.text);
 		int speedCash = int.Parse(ui.textSpeedCash.text);
@@ -87,7 +87,7 @@ public class ScoreTests : GameTest
 		int cash = GameData.GetCash();
 		Scenes.Game();
 		Scenes.Run(5);
-		Crash();
+		Scenes.Crash();
 		Assert.Equal(cash + int.Parse(ui.textTotalCash.text), GameData.GetCash());
 		Assert.Equal(2, GameData.GetNumPlaysToday());
 	}
@@ -102,13 +102,13 @@ public class ScoreTests : GameTest
 		GameData.SetLastDayPlayed(daysBefore > 0 ? "yesterday" : "");
 		GameData.SetBestDistanceToday(99999);
 		Drive(20);
-		Crash();
+		Scenes.Crash();
 		Assert.False(ui.panelRateUs.activeSelf);
 
 		Scenes.Game();
 		Scenes.Run(secondRun);
 		AdsInit.instance.adsCoolDown = 0;
-		Crash();
+		Scenes.Crash();
 		Assert.Equal(asked, ui.panelRateUs.activeSelf);
 		Assert.Equal(!asked, HeyzapAds.openAd == "interstitial");
 	}

@@ -41,7 +41,7 @@ public class SoundTests : GameTest
 		PlayerPrefs.SetInt("Sound", 0);
 		PlayerPrefs.SetFloat("SoundVolume", 0.5f);
 		Drive(20);
-		Crash();
+		Scenes.Crash();
 		SoundManager.instance.PlayClipButton();
 		Assert.Equal(0, Logged("one-shot"));
 		Assert.True(MusicSoundManager.instance.audioSource.mute && PlayerSoundManager.instance.audioSource.mute);
