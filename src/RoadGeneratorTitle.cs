@@ -13,7 +13,7 @@ public class RoadGeneratorTitle : MonoBehaviour
 	public GameObject[] roadPrefabs;
 	List<GameObject> roadInstanceList = new List<GameObject>();
 	
-	List<int> roadIdsOrigial = new List<int>();
+	List<int> roadIdsOriginal = new List<int>();
 	List<int> roadIdsForRandom = new List<int>();
 	int[] roadIdsCurrent = new int[3]; 
 
@@ -41,11 +41,11 @@ public class RoadGeneratorTitle : MonoBehaviour
 			
 			tempGo.SetActive(false);
 			roadInstanceList.Add(tempGo);
-			roadIdsOrigial.Add(i);
+			roadIdsOriginal.Add(i);
 		}
 
 
-		roadIdsForRandom.AddRange(roadIdsOrigial);
+		roadIdsForRandom.AddRange(roadIdsOriginal);
 		
 		GameObject roadInstanceZero = (GameObject)roadInstanceList[0];
 		roadInstanceZero.SetActive(true);
