@@ -49,7 +49,7 @@ public class RoadGenerator : MonoBehaviour
 		
 		for (int i=0; i<roadPrefabs.Count; i++)
 		{
-			tempGo = Instantiate(roadPrefabs[i]) as GameObject;
+			tempGo = Instantiate(roadPrefabs[i]);
 			tempGo.name = "Road_"+roadInstanceList.Count.ToString();
 			
 			tempGo.SetActive(false);
@@ -65,7 +65,7 @@ public class RoadGenerator : MonoBehaviour
 			// blocks, not 9.
 			for (int i=0; i <= minInstantiateRoads; i++)
 			{
-				tempGo = Instantiate(roadPrefabs[0]) as GameObject;
+				tempGo = Instantiate(roadPrefabs[0]);
 				tempGo.name = "Road_"+roadInstanceList.Count.ToString();
 				
 				tempGo.SetActive(false);
@@ -77,7 +77,7 @@ public class RoadGenerator : MonoBehaviour
 		roadIdsForRandom.AddRange(roadIdsOriginal); 
 
 		// add road_0
-		GameObject roadInstanceZero = (GameObject)roadInstanceList[0];
+		GameObject roadInstanceZero = roadInstanceList[0];
 		roadInstanceZero.SetActive(true);
 		// Bounds are read only while active, so block 0 is switched on briefly; all prefabs are
 		// assumed to share this length.

@@ -36,7 +36,7 @@ public class RoadGeneratorTitle : MonoBehaviour
 		
 		for (int i=0; i<numPrefab; i++)
 		{
-			tempGo = Instantiate(roadPrefabs[i]) as GameObject;
+			tempGo = Instantiate(roadPrefabs[i]);
 			tempGo.name = "Road_"+i;
 			
 			tempGo.SetActive(false);
@@ -47,7 +47,7 @@ public class RoadGeneratorTitle : MonoBehaviour
 
 		roadIdsForRandom.AddRange(roadIdsOriginal);
 		
-		GameObject roadInstanceZero = (GameObject)roadInstanceList[0];
+		GameObject roadInstanceZero = roadInstanceList[0];
 		roadInstanceZero.SetActive(true);
 		blockSize = roadInstanceZero.GetComponent<BoxCollider>().bounds.size.z;
 		// As in the game road, the first block starts one length behind the origin.
