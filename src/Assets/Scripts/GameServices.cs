@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Assets.Scripts;
 namespace Assets.Scripts
 {
 	public class GameServices : MonoBehaviour
