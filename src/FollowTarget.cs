@@ -21,7 +21,7 @@ public class FollowTarget : MonoBehaviour
 			transform.position = new Vector3(transform.position.x, transform.position.y, target.position.z + offset.z);
 		}else{
 						   
-			transform.position = new Vector3(target.position.x, target.position.y, target.position.z) + offset;
+			transform.position = target.position + offset;
 						
 		}
 	}	

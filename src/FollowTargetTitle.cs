@@ -3,7 +3,7 @@ using UnityEngine;
 public class FollowTargetTitle : MonoBehaviour
 {
 	public Transform target;
-	public Vector3 offset = new Vector3(0, 0, 0);
+	public Vector3 offset = Vector3.zero;
 	
 	
 	/// <summary>
@@ -11,6 +11,6 @@ public class FollowTargetTitle : MonoBehaviour
 	/// </summary>
 	void LateUpdate()
 	{
-			transform.position = new Vector3(target.position.x, target.position.y, target.position.z) + offset;
+			transform.position = target.position + offset;
 	}
 }
