@@ -188,7 +188,7 @@ public class ScoreManager : MonoBehaviour
 		
 		// The rate dialog and the interstitial never both show after a run; the dialog takes
 		// priority.
-		bool showRateDialog = true;
+		bool canShowAd = true;
 		NumPlaysData.instance.numPlays ++;
 		GameData.SetNumPlaysToday(NumPlaysData.instance.numPlays);
 		
@@ -202,14 +202,14 @@ public class ScoreManager : MonoBehaviour
 				if (NumPlaysData.instance.numPlays >= 2 && NumPlaysData.instance.numDays >= 2)
 				{
 					UIManager.instance.ShowRateUsDialog();
-					showRateDialog = false;
+					canShowAd = false;
 				}
 			}
 		}
 		
 		// An interstitial shows only once the shared cool-down has run out, and the cool-down is
 		// reset each time.
-		if (AdsInit.instance.adsCoolDown <= 0 && showRateDialog)
+		if (AdsInit.instance.adsCoolDown <= 0 && canShowAd)
 		{
             AdsManager.ShowInterstitialAd();
             AdsInit.instance.ResetAdsCoolDown();
